@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Forms;
+
+namespace QiangPiaoTool {
+    static class Program {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main () {
+            Application.EnableVisualStyles();
+            Application.Run(new Form1());
+        }
+    }
+}
