@@ -20,7 +20,7 @@ from urllib.parse import parse_qs, urlsplit
 
 # Seat codes of the first ten count columns (商务座 … 无座); the eleventh, 其他, has none.
 SEATS = ["9", "P", "M", "O", "6", "4", "3", "2", "1", "-1"]
-CODE_CHARS = "ABCDEFHKMNPRTXY2345678"
+CODE_CHARS = "ABCDEFHKMNPRTXY23456789"
 # 5x7 pixel font: seven rows a glyph, bit 4 is the leftmost pixel.
 FONT = {
     "A": "0e11111f111111", "B": "1e11111e11111e", "C": "0e11101010110e", "D": "1e11111111111e",
