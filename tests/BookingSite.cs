@@ -46,7 +46,7 @@ namespace Tests {
         /// <summary>How many codes have been issued so far.</summary>
         public int Issued { get { lock (codes) return codes.Count; } }
 
-        /// <summary>The first code of this kind issued after the mark, waited for.</summary>
+        /// <summary>The latest code of this kind issued after the mark, waited for.</summary>
         public string Code ( string kind, int mark ) {
             string line = null;
             Wait(() => { lock (codes) line = codes.Skip(mark).LastOrDefault(c => c.StartsWith("passcode " + kind)); return line != null; });
