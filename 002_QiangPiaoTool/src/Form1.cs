@@ -102,6 +102,10 @@ namespace QiangPiaoTool {
         /// </summary>
         public Form1 () {
             InitializeComponent();
+            // Mono raises Load while it creates the handle, before Invoke knows the form's thread,
+            // so Form1_Load's worker would run ShowMsg on its own thread. Creating the handle here
+            // first makes every Invoke go to this thread.
+            CreateHandle();
         }
 
 
