@@ -81,29 +81,34 @@ namespace Tests {
     }
 
     /// <summary>
-    /// Runs one Form1 as the program does, under Application.Run on its own STA thread, and reaches
-    /// its controls through Invoke.
+    /// Shows one Form1 on a single long-lived STA thread that runs Application.Run for the whole
+    /// test run, and reaches its controls through Invoke on a control created on that thread.
     /// </summary>
     public class FormRunner : IDisposable {
+        static readonly Control ui = StartUiThread();
         public readonly Form1 Form;
-        readonly Thread thread;
 
-        public FormRunner () {
-            var shown = new ManualResetEvent(false);
-            Form1 form = null;
-            thread = new Thread(() => {
-                form = new Form1();
-                form.Shown += ( s, e ) => shown.Set();
-                Application.Run(form);
-            });
+        static Control StartUiThread () {
+            Control control = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() => {
+                control = new Control();
+                control.CreateControl();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(shown.WaitOne(30000));
-            Form = form;
+            ready.WaitOne();
+            return control;
         }
 
-        public T Ui<T> ( Func<T> f ) => (T)Form.Invoke(f);
-        public void Ui ( Action a ) => Form.Invoke(a);
+        public FormRunner () {
+            Form = Ui(() => { var form = new Form1(); form.Show(); return form; });
+        }
+
+        public T Ui<T> ( Func<T> f ) => (T)ui.Invoke(f);
+        public void Ui ( Action a ) => ui.Invoke(a);
         public T Control<T> ( string name ) where T : Control => Ui(() => (T)Form.Controls.Find(name, true).Single());
         public void Type ( string name, string text ) => Ui(() => Control<TextBox>(name).Text = text);
         public void Click ( string name ) => Ui(() => Control<Button>(name).PerformClick());
@@ -121,7 +126,7 @@ namespace Tests {
         public void ClickTrainCell ( int row, int column, bool expectDialog ) {
             var grid = Trains;
             var onCellClick = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            Form.BeginInvoke(new Action(() => onCellClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) })));
+            ui.BeginInvoke(new Action(() => onCellClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) })));
             if (!expectDialog) {
                 Thread.Sleep(1000);
                 Assert.Null(Dialog());
@@ -136,7 +141,6 @@ namespace Tests {
 
         public void Dispose () {
             Ui(() => Form.Close());
-            thread.Join();
         }
     }
 }
