@@ -76,8 +76,9 @@ namespace QiangPiaoTool {
         bool isLoopLogin = false;
         bool isLoopSubmit = false;
         /// <summary>
-        /// Stays false until the passenger grid is bound, so RowsRemoved does not rebuild and save
-        /// the passenger list while the grid is still being set up.
+        /// Stays false until the passenger grid is bound and turns false again when the form closes,
+        /// so RowsRemoved does not rebuild and save the passenger list while the grid is still being
+        /// set up or is being torn down.
         /// </summary>
         bool hasLoad = false;
 
@@ -202,6 +203,9 @@ namespace QiangPiaoTool {
                     // binding source sits between the list and both the grid and the navigator, so
                     // adding and deleting through the navigator change the same rows.
                     dgvPersonList.AutoGenerateColumns = false;
+                    // Mono's grid fails on its new-row line when it is bound, so passengers are
+                    // added through the navigator's 新添 button.
+                    dgvPersonList.AllowUserToAddRows = false;
                     bsPersonList.DataSource = personList;
                     bnPersonList.BindingSource = bsPersonList;
                     dgvPersonList.DataSource = bsPersonList;
@@ -427,7 +431,7 @@ namespace QiangPiaoTool {
         /// <param name="e"></param>
         private void dgvPersonList_RowsRemoved ( object sender, DataGridViewRowsRemovedEventArgs e ) {
             // Deleting a row rewrites the passenger list and its file, but only after loading has
-            // finished.
+            // finished and before the form closes.
             if (hasLoad) {
                 reLoadPersonList();
             }
@@ -462,6 +466,8 @@ namespace QiangPiaoTool {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void Form1_FormClosed ( object sender, FormClosedEventArgs e ) {
+            // Disposing the grid removes its rows, which must not save an empty passenger list.
+            hasLoad = false;
             // Only the user and the plan are saved on close; the passenger list is saved each time
             // it changes. When a remember box is unchecked, null is passed in place of the object.
             User u = null;
@@ -1039,8 +1045,8 @@ namespace QiangPiaoTool {
         /// </summary>
         public void reLoadPersonList () {
             // Builds a new list from the grid rows whose three cells all hold values, which skips
-            // the empty new-row line, and writes it to per.li at once. Exceptions are swallowed,
-            // so a failed save shows no message.
+            // a row added by 新添 until it is filled in, and writes it to per.li at once. Exceptions
+            // are swallowed, so a failed save shows no message.
             try {
                 personList = new List<Person>();
                 foreach (DataGridViewRow dr in dgvPersonList.Rows) {
