@@ -72,6 +72,18 @@ namespace Tests {
         }
 
         [Fact]
+        public void ClickingTheLoginCodeImageFetchesANewCodeThatLogsIn () {
+            using (var f = Open(out _)) {
+                int mark = site.Issued;
+                var onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                f.Ui(() => onClick.Invoke(f.Control<PictureBox>("pbxLoginPassCode"), new object[] { EventArgs.Empty }));
+                f.Type("txtLoginPassCode", site.Code("sjrand", mark));
+                f.Click("btnLogin");
+                f.WaitLog("登陆成功");
+            }
+        }
+
+        [Fact]
         public void QueryFillsTheGridWithTheRouteTrainsAndNeedsARoute () {
             using (var f = LoggedIn()) {
                 Assert.Equal(2, f.Ui(() => f.Trains.Rows.Count));
@@ -144,19 +156,29 @@ namespace Tests {
         }
 
         [Fact]
-        public void EditedAndDeletedPassengersAreWrittenToPerLi () {
+        public void AddedEditedAndDeletedPassengersAreWrittenToPerLiAndShownAfterARestart () {
             using (var f = Open(out _)) {
                 var grid = f.Control<DataGridView>("dgvPersonList");
-                f.Ui(() => {
-                    grid.CurrentCell = grid.Rows[0].Cells[2];
+                Action<int, int, string> edit = ( row, cell, text ) => f.Ui(() => {
+                    grid.CurrentCell = grid.Rows[row].Cells[cell];
                     grid.BeginEdit(true);
-                    grid.EditingControl.Text = "13900000000";
+                    grid.EditingControl.Text = text;
                     grid.EndEdit();
                 });
+                edit(0, 2, "13900000000");
                 Assert.Equal("13900000000", ((List<Person>)Serializer.Deserialize(Saved("per.li"))).Single().Phone);
 
+                f.Ui(() => f.Control<BindingNavigator>("bnPersonList").AddNewItem.PerformClick());
+                edit(1, 0, "李四");
+                edit(1, 1, "110101199202021234");
+                edit(1, 2, "13700000000");
+            }
+            using (var f = Open(out _)) {
+                var grid = f.Control<DataGridView>("dgvPersonList");
+                Assert.Equal(new[] { "张三", "李四" }, f.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray()));
+
                 f.Ui(() => f.Control<BindingNavigator>("bnPersonList").DeleteItem.PerformClick());
-                Assert.Empty((List<Person>)Serializer.Deserialize(Saved("per.li")));
+                Assert.Equal("李四", ((List<Person>)Serializer.Deserialize(Saved("per.li"))).Single().PersonName);
             }
         }
 
