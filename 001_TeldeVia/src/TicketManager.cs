@@ -73,9 +73,9 @@ namespace TeldeVia
         {
             get
             {
-                // Only one digit is taken before 张, so "12张" gives "2张". The result keeps the 张
+                // All the digits before 张 are taken, so "12张" gives "12张". The result keeps the 张
                 // suffix.
-                MatchCollection ms = Regex.Matches(信息, "[0-9]{1}张");
+                MatchCollection ms = Regex.Matches(信息, "[0-9]+张");
                 if (ms.Count==0)
                 {
                    return string.Empty;
@@ -162,7 +162,7 @@ namespace TeldeVia
             {
                 Name = "酷讯网",
                 Url = "http://huoche.kuxun.cn/zhuanrang-"+Efrom+"-" + Eto + ".html?date="+Date.ToString("M-dd"),
-                RegexPattern = "<span class=\"col_11 left\"><a target=\"_blank\" href=\"(.*)\">(.*)</a>",
+                RegexPattern = "<span class=\"col_11 left\"><a target=\"_blank\" href=\"(.*?)\">(.*?)</a>",
                 Encoding = Encoding.UTF8,
                 UrlTemp = "{0}"
             };
