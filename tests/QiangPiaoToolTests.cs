@@ -64,6 +64,9 @@ namespace Tests {
                 f.Click("btnQuery");
                 f.WaitLog("您还没登陆，请先登录");
 
+                site.EditData("\"abc123\"", "\"abc+1&2=%\"");
+                f.Type("txtUid", "lisi");
+                f.Type("txtPwd", "abc+1&2=%");
                 f.Type("txtLoginPassCode", site.Code("sjrand", mark));
                 f.Click("btnLogin");
                 f.WaitLog("登陆成功");

@@ -533,9 +533,9 @@ namespace QiangPiaoTool {
                 loginParas.AppendFormat("loginRand={0}", loginRand);
                 loginParas.Append("&refundLogin=N");
                 loginParas.Append("&refundFlag=Y");
-                loginParas.AppendFormat("&loginUser.user_name={0}", user.Name);
+                loginParas.AppendFormat("&loginUser.user_name={0}", HttpUtility.UrlEncode(user.Name));
                 loginParas.Append("&nameErrorFocus=");
-                loginParas.AppendFormat("&user.password={0}", user.Password);
+                loginParas.AppendFormat("&user.password={0}", HttpUtility.UrlEncode(user.Password));
                 loginParas.Append("&passwordErrorFocus=");
                 loginParas.AppendFormat("&randCode={0}", loginRandCode);
                 loginParas.Append("&randErrorFocus=");
