@@ -37,6 +37,8 @@ namespace Tests {
             f.Type("txtLoginPassCode", site.Code("sjrand", mark));
             f.Click("btnLogin");
             f.WaitLog("查询列车成功");
+            var querying = typeof(Form1).GetField("isQuerying", BindingFlags.NonPublic | BindingFlags.Instance);
+            BookingSite.Wait(() => !(bool)querying.GetValue(f.Form));
             return f;
         }
 
@@ -142,8 +144,15 @@ namespace Tests {
             using (var f = LoggedIn()) {
                 f.Type("txtTainCode", "G105");
                 f.Ui(() => f.Control<ComboBox>("cbxSeatType").SelectedIndex = 3);
-                f.Click("btnMonitor");
+                var tick = typeof(Form1).GetMethod("tmMonitor_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                f.Ui(() => { tick.Invoke(f.Form, new object[] { null, EventArgs.Empty }); tick.Invoke(f.Form, new object[] { null, EventArgs.Empty }); });
                 f.WaitLog("查询列车成功", 2);
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(2, f.Log.Split(new[] { "正在查询列车" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal(2, f.Ui(() => f.Trains.Rows.Count));
+
+                f.Click("btnMonitor");
+                f.WaitLog("查询列车成功", 3);
                 Assert.DoesNotContain("正在进行预处理", f.Log);
 
                 site.EditData(soldOut, seats);

@@ -81,6 +81,10 @@ namespace QiangPiaoTool {
         /// set up or is being torn down.
         /// </summary>
         bool hasLoad = false;
+        /// <summary>
+        /// autoSelect 的查询正在进行时为 true，这时定时器和按钮不再开始新的查询
+        /// </summary>
+        bool isQuerying = false;
 
         /// <summary>
         /// subOrderRequest scrapes these from the passenger page, and buildSubmitParas and
@@ -444,8 +448,7 @@ namespace QiangPiaoTool {
         /// <param name="e"></param>
         private void tmMonitor_Tick ( object sender, EventArgs e ) {
             // This runs every 5000 ms while monitoring is on. Each tick queues a full new query,
-            // because autoSelect returns as soon as the work is queued and does not wait for the
-            // previous query.
+            // except while the previous query is still running, when autoSelect skips the tick.
             autoSelect();
         }
 
@@ -1140,6 +1143,12 @@ namespace QiangPiaoTool {
                 return;
             }
 
+            // While the previous query still runs no second one starts, so only one worker
+            // replaces and fills trainList at a time.
+            if (isQuerying) {
+                return;
+            }
+
             plan.StartStation = txtStartStation.Text.Trim();
             plan.EndStation = txtEndStation.Text.Trim();
             plan.TrainDate = dtpDate.Value.ToString("yyyy-MM-dd");
@@ -1147,6 +1156,7 @@ namespace QiangPiaoTool {
             getSeatTypeByCombIndex(cbxSeatType.SelectedIndex);
             plan.TrainCode = txtTainCode.Text.Trim();
 
+            isQuerying = true;
             ThreadPool.QueueUserWorkItem(e => {
                 bool hasYp = false;
                 bool b = loadTrainList();
@@ -1224,6 +1234,7 @@ namespace QiangPiaoTool {
                         }
                     }
                 }
+                isQuerying = false;
             });
         }
 
