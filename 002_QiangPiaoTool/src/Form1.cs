@@ -299,10 +299,12 @@ namespace QiangPiaoTool {
                 }
 
                 // Once the order is queued, checkOrder is polled every 3 to 7 seconds until it
-                // sees an order id. Then the completion sound plays.
+                // sees an order id, or until the repeat box, if it was checked, is unchecked. Then
+                // the completion sound plays.
                 if (hasSubmit) {
+                    var wasLoopSubmit = isLoopSubmit;
                     var hasResult = checkOrder();
-                    while (!hasResult) {
+                    while (!hasResult && (isLoopSubmit || !wasLoopSubmit)) {
                         hasResult = checkOrder();
                         Thread.Sleep(rnd.Next(3000, 7000));
                     }
@@ -1048,8 +1050,8 @@ namespace QiangPiaoTool {
         /// </summary>
         public void reLoadPersonList () {
             // Builds a new list from the grid rows whose three cells all hold values, which skips
-            // a row added by 新添 until it is filled in, and writes it to per.li at once. Exceptions
-            // are swallowed, so a failed save shows no message.
+            // a row added by 新添 until it is filled in, and writes it to per.li at once. A failure
+            // is shown in the log.
             try {
                 personList = new List<Person>();
                 foreach (DataGridViewRow dr in dgvPersonList.Rows) {
@@ -1062,7 +1064,8 @@ namespace QiangPiaoTool {
                     }
                 }
                 Serializer.Serialize(Application.StartupPath + @"\per.li", personList);
-            } catch {
+            } catch ( Exception ex ) {
+                ShowMsg("保存乘车人信息失败：" + ex.Message);
             }
         }
 
