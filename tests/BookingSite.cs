@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -34,7 +35,7 @@ namespace Tests {
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "station_name.js"), stationFile);
                 copiedStations = true;
             }
-            var start = new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "booking_site.py") + "\" --port 8307 --data \"" + DataPath + "\"") {
+            var start = new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "booking_site.py") + "\" --port " + new Uri(ConfigurationManager.AppSettings["Host"]).Port + " --data \"" + DataPath + "\"") {
                 UseShellExecute = false, RedirectStandardOutput = true
             };
             process = Process.Start(start);
